@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace MonthValDistro
+{
+    public partial class App : Application
+    {
+    }
+}
