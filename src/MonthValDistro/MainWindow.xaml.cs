@@ -12,6 +12,7 @@ namespace MonthValDistro
         public static Custom_Controls.Data_Distro Data_Display => Main.Data_Distro;
         public static Custom_Controls.Slot_Month Month_Display => Main.Slot_Month;
         public static Custom_Controls.Slot_Holiday Holiday_Display => Main.Slot_Holiday;
+        public MainWindow() { Main = this; InitializeComponent(); }
         public void Update() => Slot_Month?.Update(Slot_Holiday?.InSelection ?? false ? Slot_Holiday.Event_Selected.Dates.FirstOrDefault().Date : Month_Display.Date);
     }
 }

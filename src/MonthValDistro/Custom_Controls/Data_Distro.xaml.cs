@@ -20,6 +20,12 @@ namespace MonthValDistro.Custom_Controls
         public List<List<double>> Matrix_Final = new List<List<double>>();
         public bool IsCellEditEnding = false;
         public bool Pause_Update = false;
+        public Dictionary<Holiday, Week_Simple> Preset_Holiday = new Dictionary<Holiday, Week_Simple>();
+
+        public Data_Distro()
+        {
+            InitializeComponent();
+        }
 
         public IEnumerable<DataGridRow> GetDataGridRows(DataGrid grid)
         {
@@ -66,6 +72,11 @@ namespace MonthValDistro.Custom_Controls
         public string Friday { get; set; } = "--";
         public string Saturday { get; set; } = "--";
         public int Selected = 0;
+    }
+
+    public class Week_Grid : DataGrid
+    {
+        public bool IsSelected => ((TabItem)Parent).IsSelected;
     }
 
     public class DataGridTextColumnStyleHelper : System.Windows.FrameworkElement

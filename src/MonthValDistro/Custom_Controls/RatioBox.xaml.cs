@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Windows.Controls;
+using System.Windows.Media;
 
 using Xceed.Wpf.Toolkit;
 using System.Collections.Generic;
@@ -9,6 +11,16 @@ namespace MonthValDistro.Custom_Controls
     {
         public Dictionary<int, DoubleUpDown> DUD = new Dictionary<int, DoubleUpDown>();
         public Dictionary<DoubleUpDown, TextBlock> DUD_TB = new Dictionary<DoubleUpDown, TextBlock>();
+        public Brush B = Brushes.SteelBlue;
+
+        public RatioBox()
+        {
+            InitializeComponent();
+            DoubleUpDown[] DUDs = { DUD1, DUD2, DUD3, DUD4, DUD5, DUD6, DUD7 };
+            TextBlock[] TBs = { DUD_TB1, DUD_TB2, DUD_TB3, DUD_TB4, DUD_TB5, DUD_TB6, DUD_TB7 };
+            for (int i = 0; i < 7; i++) { DUD.Add(i + 1, DUDs[i]); DUD_TB.Add(DUDs[i], TBs[i]); }
+        }
+        public void Update(List<List<double>> Ma) { List<double> Ratios = Get_Ratio_Val(); foreach (List<double> Week in Ma) { for (int i = 0; i < Week.Count; i++) { Week[i] *= Ratios[i]; } } }
         public void Set_All_To(double Va) {
             TB7.Inlines.Clear();
             TB8.Inlines.Clear();
@@ -51,4 +63,6 @@ namespace MonthValDistro.Custom_Controls
         }
 
     }
+
+    public class Ratio_Control : StackPanel { public IEnumerable<RatioBox> Ratios => Children.OfType<RatioBox>(); }
 }

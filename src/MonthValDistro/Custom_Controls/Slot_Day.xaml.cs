@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using System.Windows.Shapes;
 using static System.Convert;
 using System.Linq;
 
@@ -9,6 +11,18 @@ namespace MonthValDistro.Custom_Controls
 {
     public partial class Slot_Day : UserControl
     {
+        public Dictionary<string, Line> LineL = new Dictionary<string, Line>();
+        public Dictionary<string, TextBlock> TextL = new Dictionary<string, TextBlock>();
+        public Dictionary<string, TextBlock> TextN = new Dictionary<string, TextBlock>();
+
+        public Slot_Day()
+        {
+            InitializeComponent();
+            LineL.Add("Date", L_Date); LineL.Add("Text2", L_Text2);
+            TextL.Add("Date", TB_Date); TextL.Add("Text1", TB_Date); TextL.Add("Text2", TB_Text2);
+            TextN.Add("SubText", TB_SubText);
+        }
+
         public bool Show_Tab { get => LineL["Date"].Visibility == Visibility.Hidden; set { TextL["Date"].Visibility = LineL["Date"].Visibility = value.To_VisibilityH(); } }
         public bool Show_Text_2 { get => LineL["Text2"].Visibility == Visibility.Hidden; set { TextL["Text2"].Visibility = LineL["Text2"].Visibility = value.To_VisibilityH(); } }
 

@@ -14,6 +14,10 @@ namespace MonthValDistro.Custom_Controls
         public Event Event_Selected => ((Event)LB.SelectedValue);
         public bool InSelection = false;
 
+        public Slot_Holiday()
+        {
+            InitializeComponent();
+        }
     }
 
     public class Event

@@ -19,6 +19,12 @@ namespace MonthValDistro.Custom_Controls
         public List<List<double>> Holidays = new List<List<double>>();
         public void Reload() { Update(Date); }
 
+        public Slot_Month()
+        {
+            InitializeComponent();
+            Update(DateTime.Today);
+        }
+
         public DateTime Date => (DateTime)Selected_Date.Tag;
         public void Update(DateTime DT)
         {
