@@ -22,6 +22,7 @@ namespace MonthValDistro.Custom_Controls
         public Slot_Month()
         {
             InitializeComponent();
+            for (int i = 0; i < 42; i++) { Day_Slots.Add(new Slot_Day()); Day_Panel.Children.Add(Day_Slots[i]); }
             Update(DateTime.Today);
         }
 
@@ -36,6 +37,14 @@ namespace MonthValDistro.Custom_Controls
                 {
                     Identity[i][z] = Identity[i][z] > 0 ? DT.AddMonths(-1).Last().AddDays((Identity[i][z] - 1) + DT.AddMonths(-1).Last().DayOfWeek.ToInt32()).Day : DT.Last().AddDays((Identity[i][z] - DT.Last().DayOfWeek.ToInt32() - 1)).Day;
                 }
+            }
+            foreach (Slot_Day Slot_Day in Day_Slots) { Slot_Day.Text_1 = Slot_Day.Text_2 = Slot_Day.Text_SubText = ""; Slot_Day.BG_Block = null; Slot_Day.Tag = null; }
+            Day_Array.Clear(); Date_Array.Clear();
+            int Offset = DT.First().DayOfWeek.ToInt32() - 1;
+            for (DateTime Day = DT.First(); Day <= DT.Last(); Day = Day.AddDays(1))
+            {
+                Slot_Day Slot_Day = Day_Slots[Day.Day + Offset];
+                Slot_Day.Update(Day); Slot_Day.Tag = Day.Day; Day_Array[Day.Day] = Slot_Day; Date_Array[Day] = Slot_Day;
             }
         }
 
@@ -55,7 +64,7 @@ namespace MonthValDistro.Custom_Controls
                             Slot_Days.Text_2 = "" + ValMa[ii][i];
                         }
                         i++;
-                        if (i == 7)
+                        if (i == Identity[ii].Count)
                         {
                             i = 0;
                             ii++;
@@ -80,7 +89,7 @@ namespace MonthValDistro.Custom_Controls
                             (Holidays[ii][i] > 0 ? Holidays[ii][i] + "" : "");
                         }
                         i++;
-                        if (i == 7) { i = 0; ii++; }
+                        if (i == Identity[ii].Count) { i = 0; ii++; }
                     }
                 }
             }
@@ -88,5 +97,6 @@ namespace MonthValDistro.Custom_Controls
 
 
         public bool Show_Values { get => Identity_Border.IsChecked == null ? true : (bool)Identity_Border.IsChecked; set => Identity_Border.IsChecked = value; }
+        private void Identity_Border_Changed(object sender, RoutedEventArgs e) { foreach (Slot_Day Slot_Day in Day_Slots) { Slot_Day.Show_Text_2 = !Show_Values; } }
     }
 }
