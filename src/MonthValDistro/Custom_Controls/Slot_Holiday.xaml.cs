@@ -17,7 +17,18 @@ namespace MonthValDistro.Custom_Controls
         public Slot_Holiday()
         {
             InitializeComponent();
+            for (int i = 1; i <= 12; i++) { HolidayHandler.Log_Month(new DateTime(DateTime.Today.Year, i, 1)); }
+            foreach (var Holi in HolidayHandler.Logged_Dates.Where(Ds => Ds.Value != Holiday.None).GroupBy(Ds => Ds.Value))
+            {
+                Event Ev = new Event() { Name = Holi.Key.Name() };
+                Ev.LBI.DataContext = Ev;
+                foreach (var Ds in Holi) { DateValue DV = new DateValue() { Event_Parent = Ev }; DV.LBI.Content = new TextBlock(); DV.Date = Ds.Key; DV.Text = $"{Ds.Key:d}"; Ev.Dates.Add(DV); }
+                Events.Add(Ev);
+                LB.Items.Add(Ev.LBI);
+                foreach (DateValue DV in Ev.Dates) { LB.Items.Add(DV.LBI); }
+            }
         }
+        private void LB_SelectionChanged(object sender, SelectionChangedEventArgs e) { InSelection = true; MainWindow.Main.Update(); InSelection = false; }
     }
 
     public class Event
