@@ -25,6 +25,7 @@ namespace MonthValDistro.Custom_Controls
         public Data_Distro()
         {
             InitializeComponent();
+            foreach (DataGrid DG in new DataGrid[] { FSMonthData, HolidayData, TEST, FinalWeekRatios }) { DG.ItemsSource = Get(Enumerable.Range(0, 52).Select(i => new List<double>(new double[7])).ToList()); DG.Loaded += (s, e) => Update_All(); }
         }
 
         public IEnumerable<DataGridRow> GetDataGridRows(DataGrid grid)
@@ -42,18 +43,18 @@ namespace MonthValDistro.Custom_Controls
 
         public void Update_Base_Month() { if (!FS.IsSelected) { return; } Update(FSMonthData, Matrix_Base_Month = (FSMonthData.ItemsSource as IEnumerable<Week_Simple>)?.Select(bb => bb.Week_Values).ToList() ?? new List<List<double>>()); }
         public void Update_Base_Holidays() { if (!HolidayData.IsSelected) { return; } Matrix_Preset_Holiday = (Preset_Holiday.Values as IEnumerable<Week_Simple>)?.SelectMany(bb => bb.Week_Values).ToList() ?? new List<double>(); Update(HolidayData, Matrix_Base_Holidays = (HolidayData.ItemsSource as IEnumerable<Week_Simple>)?.Select(bb => bb.Week_Values).ToList() ?? new List<List<double>>()); }
-        public void Update_Merge_Bases() { if (!TEST.IsSelected) { return; } Update(TEST, Matrix_MH_Merge = Matrix_Base_Holidays.AddTo(Matrix_Base_Month)); }
+        public void Update_Merge_Bases() { if (!TEST.IsSelected) { return; } Update(TEST, Matrix_MH_Merge = Matrix_Base_Holidays.Select(bb => bb.ToList()).ToList().AddTo(Matrix_Base_Month)); }
         public void Update_Merge_Week_Ratio() { if (!FinalWeekRatios.IsSelected) { return; } Update(FinalWeekRatios, Matrix_Final = Matrix_MH_Ratio = Matrix_MH_Merge); }
         public void Update_Final() { if (!FinalWeekRatios.IsSelected) { return; } var te = (FinalWeekRatios.ItemsSource as IEnumerable<Week_Simple>)?.Select(bb => bb.Week_Values).ToList() ?? new List<List<double>>() { }; foreach (var item in Identity_Ratio_Control.Ratios) { item.Update(te); }; Update(FinalWeekRatios, Matrix_Final = Get_Month_ID(te)); }
 
-        public void Update(DataGrid DG, List<List<double>> DDL1) { try { if (!Pause_Update) { Pause_Update = true; for (int i = 0; i < 52; i++) { for (int z = 0; z < 7; z++) { TextBox TB = (TextBox)DG.Columns[z].GetCellContent(DG.ItemContainerGenerator.ContainerFromIndex(i)); if (i < DDL1.Count && z < DDL1[i].Count) { TB.Text = DDL1[i][z] <= -1 ? "--" : "" + DDL1[i][z]; } else { TB.Text = "--"; } } } Pause_Update = false; } } catch { Pause_Update = false; } }
+        public void Update(DataGrid DG, List<List<double>> DDL1) { try { if (!Pause_Update) { Pause_Update = true; for (int i = 0; i < 52; i++) { for (int z = 0; z < 7; z++) { TextBox TB = (TextBox)DG.Columns[z].GetCellContent((DataGridRow)DG.ItemContainerGenerator.ContainerFromIndex(i)); if (i < DDL1.Count && z < DDL1[i].Count) { TB.Text = DDL1[i][z] <= -1 ? "--" : "" + DDL1[i][z]; } else { TB.Text = "--"; } } } Pause_Update = false; } } catch { Pause_Update = false; } }
         public void Update_Soft(List<double>DDL1,  int x, double u) { for (int i = x; i < x + u; i++) { Matrix_Final[0][i] = DDL1[i]; } }
 
 
         public List<Week_Simple> Get(List<List<double>> Ma) { 
             List<Week_Simple> te2 = new List<Week_Simple>();
             for (int i = 0; i < Ma.Count; i++) { 
-                te2.Add(new Week_Simple() { Sunday = (Ma[i][0] != 0) ? Ma[i][0] + "" : "--", Monday = (Ma[i][1] != 0) ? Ma[i][1] + "" : "--", Tuesday = (Ma[i][2] != 0) ? Ma[i][2] + "" : "--", Wednesday = (Ma[i][3] != 0) ? Ma[i][3] + "" : "--", Thursday = (Ma[i][4] != 0) ? Ma[i][4] + "" : "--", Friday = (Ma[i][5] != 0) ? Ma[i][5] + "" : "--", Saturday = (Ma[i][6] != 0) ? Ma[i][6] + "" : "--" }); 
+                te2.Add(new Week_Simple() { Week_Values = Ma[i], Sunday = (Ma[i][0] != 0) ? Ma[i][0] + "" : "--", Monday = (Ma[i][1] != 0) ? Ma[i][1] + "" : "--", Tuesday = (Ma[i][2] != 0) ? Ma[i][2] + "" : "--", Wednesday = (Ma[i][3] != 0) ? Ma[i][3] + "" : "--", Thursday = (Ma[i][4] != 0) ? Ma[i][4] + "" : "--", Friday = (Ma[i][5] != 0) ? Ma[i][5] + "" : "--", Saturday = (Ma[i][6] != 0) ? Ma[i][6] + "" : "--" }); 
             }; 
             return te2;
         }
@@ -77,6 +78,18 @@ namespace MonthValDistro.Custom_Controls
     public class Week_Grid : DataGrid
     {
         public bool IsSelected => ((TabItem)Parent).IsSelected;
+        public Week_Grid() { AutoGenerateColumns = false; IsReadOnly = true; EnableRowVirtualization = false; for (int z = 0; z < 7; z++) { Columns.Add(new Week_Column() { Header = (DayOfWeek)z }); } }
+    }
+
+    public class Week_Column : DataGridColumn
+    {
+        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
+        {
+            TextBox TB = new TextBox();
+            TB.TextChanged += (s, e) => { ((Week_Simple)dataItem).Week_Values[DataGridOwner.Columns.IndexOf(this)] = double.TryParse(TB.Text, out double Va) ? Va : 0; MainWindow.Data_Display.Update_All(); };
+            return TB;
+        }
+        protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem) => GenerateElement(cell, dataItem);
     }
 
     public class DataGridTextColumnStyleHelper : System.Windows.FrameworkElement
