@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
@@ -19,8 +20,10 @@ namespace MonthValDistro.Custom_Controls
             DoubleUpDown[] DUDs = { DUD1, DUD2, DUD3, DUD4, DUD5, DUD6, DUD7 };
             TextBlock[] TBs = { DUD_TB1, DUD_TB2, DUD_TB3, DUD_TB4, DUD_TB5, DUD_TB6, DUD_TB7 };
             for (int i = 0; i < 7; i++) { DUD.Add(i + 1, DUDs[i]); DUD_TB.Add(DUDs[i], TBs[i]); }
+            Update_TB();
         }
         public void Update(List<List<double>> Ma) { List<double> Ratios = Get_Ratio_Val(); foreach (List<double> Week in Ma) { for (int i = 0; i < Week.Count; i++) { Week[i] *= Ratios[i]; } } }
+        private void DUD_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e) { Update_TB(); MainWindow.Data_Display?.Update_All(); }
         public void Set_All_To(double Va) {
             TB7.Inlines.Clear();
             TB8.Inlines.Clear();
