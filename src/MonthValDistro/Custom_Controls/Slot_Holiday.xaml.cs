@@ -25,7 +25,7 @@ namespace MonthValDistro.Custom_Controls
                 foreach (var Ds in Holi) { DateValue DV = new DateValue() { Event_Parent = Ev }; DV.LBI.Content = new TextBlock(); DV.Date = Ds.Key; DV.Text = $"{Ds.Key:d}"; Ev.Dates.Add(DV); }
                 Events.Add(Ev);
                 LB.Items.Add(Ev.LBI);
-                foreach (DateValue DV in Ev.Dates) { LB.Items.Add(DV.LBI); }
+                LB.Items.AddRange(Ev.Dates.Select(DV => DV.LBI).ToList());
             }
         }
         private void LB_SelectionChanged(object sender, SelectionChangedEventArgs e) { InSelection = true; MainWindow.Main.Update(); InSelection = false; }
