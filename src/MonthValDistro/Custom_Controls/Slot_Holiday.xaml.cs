@@ -71,7 +71,7 @@ namespace MonthValDistro.Custom_Controls
         public DateTime Date { get => (DateTime)((TextBlock)LBI.Content).Tag; set { ((TextBlock)LBI.Content).Tag = value; Up_Date(); } }
         public string Text { get => (string)((TextBlock)LBI.Content).Text; set => ((TextBlock)LBI.Content).Text = value; }
         public void Remove() { HolidayHandler.Logged_Dates.Remove(Date); Event_Parent.Dates.Remove(this); LBI.Content = null; }
-        public void Up_Date() { if (HolidayHandler.Logged_Dates.ContainsKey(Date)) { HolidayHandler.Logged_Dates[Date] = Holiday.New_Years_Day; } }
+        public void Up_Date() { if (HolidayHandler.Logged_Dates.ContainsKey(Date)) { HolidayHandler.Logged_Dates[Date] = Enum.GetValues<Holiday>().First(H => H.Name() == Event_Parent.Name); } }
     }
 
 }
