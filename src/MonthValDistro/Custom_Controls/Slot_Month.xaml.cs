@@ -15,7 +15,8 @@ namespace MonthValDistro.Custom_Controls
         public Dictionary<int, Slot_Day> Day_Array = new Dictionary<int, Slot_Day>();
         public List<Slot_Day> Day_Slots = new List<Slot_Day>();
         public Dictionary<DateTime, Slot_Day> Date_Array = new Dictionary<DateTime, Slot_Day>();
-        public List<List<double>> Identity = new List<List<double>>() { new List<double> { 1.0, 2.0, 3.0, 4.0, 5.0 }, new List<double> { 6.0, 7.0, 8.0, 9.0, 10.0, 11.0, 12.0 }, new List<double> { 13.0, 14.0, 15.0, 16.0, 17.0, 18.0, 19.0 }, new List<double> { 20.0, 21.0, 22.0, 23.0, 24.0, 25.0, 26.0 }, new List<double> { 27.0, 28.0, 29.0, 30.0, 31.0, 32.0 } };
+        public static readonly List<List<double>> Identity_Position = new List<List<double>>() { new List<double> { 1.0, 2.0, 3.0, 4.0, 5.0 }, new List<double> { 6.0, 7.0, 8.0, 9.0, 10.0, 11.0, 12.0 }, new List<double> { 13.0, 14.0, 15.0, 16.0, 17.0, 18.0, 19.0 }, new List<double> { 20.0, 21.0, 22.0, 23.0, 24.0, 25.0, 26.0 }, new List<double> { 27.0, 28.0, 29.0, 30.0, 31.0, 32.0 } };
+        public List<List<double>> Identity = Identity_Position.Select(Row => Row.ToList()).ToList();
         public List<List<double>> Holidays = new List<List<double>>();
         public void Reload() { Update(Date); }
 
@@ -35,7 +36,7 @@ namespace MonthValDistro.Custom_Controls
             {
                 for (int z = 0; z < Identity[i].Count; z++)
                 {
-                    Identity[i][z] = Identity[i][z] > 0 ? DT.AddMonths(-1).Last().AddDays((Identity[i][z] - 1) + DT.AddMonths(-1).Last().DayOfWeek.ToInt32()).Day : DT.Last().AddDays((Identity[i][z] - DT.Last().DayOfWeek.ToInt32() - 1)).Day;
+                    Identity[i][z] = Identity_Position[i][z] > 0 ? DT.AddMonths(-1).Last().AddDays((Identity_Position[i][z] - 1) + DT.AddMonths(-1).Last().DayOfWeek.ToInt32()).Day : DT.Last().AddDays((Identity_Position[i][z] - DT.Last().DayOfWeek.ToInt32() - 1)).Day;
                 }
             }
             foreach (Slot_Day Slot_Day in Day_Slots) { Slot_Day.Text_1 = Slot_Day.Text_2 = Slot_Day.Text_SubText = ""; Slot_Day.BG_Block = null; Slot_Day.Tag = null; }
