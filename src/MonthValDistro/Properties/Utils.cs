@@ -51,20 +51,20 @@ namespace MonthValDistro
         public static DateTime ToDate(string M, string D, string Y) => new DateTime(int.Parse(Y), int.Parse(M), int.Parse(D));
         public static DateTime ToDate(int M, int D, int Y) => new DateTime(Y, M, D);
 
-        public static List<List<double>> AddTo(this List<List<double>> DLL1, List<List<double>> DLL2) { for (int i = 0; i < DLL1.Count; i++) { for (int z = 0; z < DLL1[i].Count; z++) { DLL1[i][z] = (DLL1[i][z].ToDouble() + DLL2[i][z].ToDouble()); } }; return DLL1; }
-        public static List<double> N0AddTo(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { if (Ma[i].ToDouble() != 0) { Ma[i] = Ma[i].ToDouble() + Num; }; }; return Ma; }
-        public static List<List<double>> N0AddTo(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { if (item[i].ToDouble() != 0) { item[i] = item[i].ToDouble() + Num; }; }; }; return Ma; }
-        public static List<double> MultiplyBy(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { Ma[i] = Ma[i].ToDouble() * Num; }; return Ma; }
-        public static List<List<double>> MultiplyBy(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { item[i] = item[i].ToDouble() * Num; }; }; return Ma; }
-        public static List<double> RMultiplyBy(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { if (Ma[i] != 0) { Ma[i] = Ma[i].ToDouble() * Num; }; }; return Ma; }
-        public static List<List<double>> RMultiplyBy(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { if (item[i].ToDouble() != 0) { item[i] = item[i].ToDouble() * Num; }; }; }; return Ma; }
+        public static List<List<double>> AddTo(this List<List<double>> DLL1, List<List<double>> DLL2) { for (int i = 0; i < DLL1.Count; i++) { for (int z = 0; z < DLL1[i].Count; z++) { DLL1[i][z] = DLL1[i][z] + DLL2[i][z]; } }; return DLL1; }
+        public static List<double> N0AddTo(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { if (Ma[i] != 0) { Ma[i] = Ma[i] + Num; }; }; return Ma; }
+        public static List<List<double>> N0AddTo(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { if (item[i] != 0) { item[i] = item[i] + Num; }; }; }; return Ma; }
+        public static List<double> MultiplyBy(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { Ma[i] = Ma[i] * Num; }; return Ma; }
+        public static List<List<double>> MultiplyBy(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { item[i] = item[i] * Num; }; }; return Ma; }
+        public static List<double> RMultiplyBy(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { if (Ma[i] != 0) { Ma[i] = Ma[i] * Num; }; }; return Ma; }
+        public static List<List<double>> RMultiplyBy(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { if (item[i] != 0) { item[i] = item[i] * Num; }; }; }; return Ma; }
         public static double Sum(this List<List<double>> Ma) { double sum = 0; foreach (var item in Ma) { foreach (double z in item) { sum += z; } }; return sum; }
         public static List<List<double>> AddToFirst(this List<List<double>> Ma, double Num) { Ma[0] = Ma[0].N0AddTo(Num); return Ma; }
         public static List<List<double>> RAddToFirst(this List<List<double>> Ma, double Num) { Ma[0] = Ma[0].RMultiplyBy(Num); return Ma; }
         public static double Maxx(this List<double> Ma) { if (Ma.Count > 0) { double H = Ma[0]; foreach (double num in Ma.Skip(1)) { if (num > H) { H = num; } }; return H; } else { return 0; } }
         public static double Maxx(this List<List<double>> Ma) { if (Ma.Count > 0) { double H = 0; foreach (List<double> item in Ma) { foreach (double num in item) { if (num > H) { H = num; } } }; return H; } else { return 0; } }
-        public static List<double> DivideBy(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { Ma[i] = Ma[i].ToDouble() / Num; }; return Ma; }
-        public static List<List<double>> DivideBy(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { item[i] = item[i].ToDouble() / Num; }; }; return Ma; }
+        public static List<double> DivideBy(this List<double> Ma, double Num) { for (int i = 0; i < Ma.Count; i++) { Ma[i] = Ma[i] / Num; }; return Ma; }
+        public static List<List<double>> DivideBy(this List<List<double>> Ma, double Num) { foreach (var item in Ma) { for (int i = 0; i < item.Count; i++) { item[i] = item[i] / Num; }; }; return Ma; }
         public static List<double> Merge(this List<List<double>> tem) { List<double> tem2 = new List<double>(); foreach (List<double> item in tem) { foreach (double num in item) { tem2.Add(num); } }; return tem2; }
         public static List<List<double>> Stack(this List<double> tem) { List<List<double>> tem2 = new List<List<double>>(); int i = 0, ii = 0; foreach (double num in tem) { if (i == 0) { tem2.Add(new List<double>()); }; tem2[ii].Add(num); i++; if (i == 7) { i = 0; ii++; } }; return tem2; }
         public static int CountN0(this List<double> Ma) { int c = 0; for (int i = 0; i < Ma.Count; i++) { if (Ma[i] != 0) { c++; }; }; return c; }
@@ -105,7 +105,7 @@ namespace MonthValDistro
 
         public static Color ToColor(this Brush _Brush) => (Color)_Brush.GetValue(SolidColorBrush.ColorProperty);
         public static Brush ToBrush(this Color Color) => new SolidColorBrush(Color);
-        public static int ToInt32(this bool Obj) => Convert.ToInt32((Boolean)Obj);
+        public static int ToInt32(this bool Obj) => Convert.ToInt32(Obj);
         public static int ToInt32<T>(this T Obj) => Convert.ToInt32(Obj);
         public static int SafeToInt32<T>(this T Obj) { if (int.TryParse(Convert.ToString(Obj), out int _integer)) { return _integer; } else { Console.WriteLine(Obj + " was not int."); return -1; } }
         public static double ToDouble<T>(this T Obj) => Convert.ToDouble(Obj);
