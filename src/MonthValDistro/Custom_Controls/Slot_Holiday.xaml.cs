@@ -56,7 +56,7 @@ namespace MonthValDistro.Custom_Controls
     public class DateValue
     {
         public ListBoxItem LBI = new ListBoxItem();
-        public Event Event_Parent { get=> LBI.DataContext==null? null : (Event)LBI.DataContext; set { LBI.DataContext = value; } }
+        public Event Event_Parent { get=> (Event)LBI.DataContext; set { LBI.DataContext = value; } }
         public void SetVal() { LBI.Content = Text; Up_Date(); }
         public Brush Background { get => LBI.Background; set => LBI.Background = value; }
         public Brush Foreground { get => LBI.Foreground; set => LBI.Foreground = value; }
@@ -69,7 +69,7 @@ namespace MonthValDistro.Custom_Controls
         public FontStyle FontStyle { get => LBI.FontStyle; set => LBI.FontStyle = value; }
         public FontWeight FontWeight { get => LBI.FontWeight; set => LBI.FontWeight = value; }
         public DateTime Date { get => (DateTime)((TextBlock)LBI.Content).Tag; set { ((TextBlock)LBI.Content).Tag = value; Up_Date(); } }
-        public string Text { get => (string)((TextBlock)LBI.Content).Text; set => ((TextBlock)LBI.Content).Text = value; }
+        public string Text { get => ((TextBlock)LBI.Content).Text; set => ((TextBlock)LBI.Content).Text = value; }
         public void Remove() { HolidayHandler.Logged_Dates.Remove(Date); Event_Parent.Dates.Remove(this); LBI.Content = null; }
         public void Up_Date() { if (HolidayHandler.Logged_Dates.ContainsKey(Date)) { HolidayHandler.Logged_Dates[Date] = Enum.GetValues<Holiday>().First(H => H.Name() == Event_Parent.Name); } }
     }

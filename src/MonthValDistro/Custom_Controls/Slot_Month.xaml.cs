@@ -52,7 +52,7 @@ namespace MonthValDistro.Custom_Controls
         public void Set_Day_Values(List<List<double>> ValMa)
         {
             int i = 0, ii = 0;
-            foreach (Slot_Day Slot_Day in Day_Array.Values) { Slot_Day.Text_2 = ""; Slot_Day.BG_Block = DateTime.ParseExact(Slot_Day.Text_1 + "/" + (((DateTime)Selected_Date.Tag).Month) + "/" + ((DateTime)Selected_Date.Tag).Year, "d/M/yyyy", CultureInfo.InvariantCulture).Get_Season_Brush(); }
+            foreach (Slot_Day Slot_Day in Day_Array.Values) { Slot_Day.Text_2 = ""; Slot_Day.BG_Block = DateTime.ParseExact(Slot_Day.Text_1 + "/" + Date.Month + "/" + Date.Year, "d/M/yyyy", CultureInfo.InvariantCulture).Get_Season_Brush(); }
             if (ValMa.Count == 0) { return; }
             foreach (Slot_Day Slot_Days in Day_Array.Values)
             {
@@ -81,7 +81,7 @@ namespace MonthValDistro.Custom_Controls
                 {
                     if (Identity[ii][i] == te)
                     {
-                        var te1 = HolidayHandler.Check(new DateTime(((DateTime)Selected_Date.Tag).Year, ((DateTime)Selected_Date.Tag).Month, te));
+                        var te1 = HolidayHandler.Check(new DateTime(Date.Year, Date.Month, te));
                         if (te1 != Holiday.None)
                         {
                             Slot_Day TheSlot = Date_Array.Values.ToList().Find(x => x.Tag.ToString() == te + "");
@@ -97,7 +97,7 @@ namespace MonthValDistro.Custom_Controls
         }
 
 
-        public bool Show_Values { get => Identity_Border.IsChecked == null ? true : (bool)Identity_Border.IsChecked; set => Identity_Border.IsChecked = value; }
+        public bool Show_Values { get => Identity_Border.IsChecked ?? true; set => Identity_Border.IsChecked = value; }
         private void Identity_Border_Changed(object sender, RoutedEventArgs e) { foreach (Slot_Day Slot_Day in Day_Slots) { Slot_Day.Show_Text_2 = !Show_Values; } }
     }
 }
