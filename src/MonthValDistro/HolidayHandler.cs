@@ -93,12 +93,12 @@ namespace MonthValDistro
                 {
                     return Log_Date(DT, Holiday.Christmas); // December 25
                 }
-                return Log_Date(DT, Holiday.None); ;
+                return Log_Date(DT, Holiday.None);
             }
             catch (Exception e)
             {
                 MessageBox.Show(e.ToString());
-                return Log_Date(DT, Holiday.None); ;
+                return Log_Date(DT, Holiday.None);
             }
         }
     }

@@ -81,8 +81,7 @@ namespace MonthValDistro.Custom_Controls
                 {
                     if (Identity[ii][i] == te)
                     {
-                        var te1 = HolidayHandler.Check(new DateTime(Date.Year, Date.Month, te));
-                        if (te1 != Holiday.None)
+                        if (HolidayHandler.Check(new DateTime(Date.Year, Date.Month, te)) != Holiday.None)
                         {
                             Slot_Day TheSlot = Date_Array.Values.ToList().Find(x => x.Tag.ToString() == te + "");
                             TheSlot.BG_Block = Brushes.Aqua;
