@@ -25,7 +25,7 @@ namespace MonthValDistro.Custom_Controls
         public Data_Distro()
         {
             InitializeComponent();
-            foreach (DataGrid DG in new DataGrid[] { FSMonthData, HolidayData, TEST, FinalWeekRatios }) { DG.ItemsSource = Get(Enumerable.Range(0, 52).Select(i => new List<double>(new double[7])).ToList()); DG.Loaded += (s, e) => Update_All(); }
+            foreach (DataGrid DG in new DataGrid[] { FSMonthData, HolidayData, MergeData, FinalWeekRatios }) { DG.ItemsSource = Get(Enumerable.Range(0, 52).Select(i => new List<double>(new double[7])).ToList()); DG.Loaded += (s, e) => Update_All(); }
         }
 
         public IEnumerable<DataGridRow> GetDataGridRows(DataGrid grid)
@@ -43,7 +43,7 @@ namespace MonthValDistro.Custom_Controls
 
         public void Update_Base_Month() { if (!FS.IsSelected) { return; } Update(FSMonthData, Matrix_Base_Month = (FSMonthData.ItemsSource as IEnumerable<Week_Simple>)?.Select(bb => bb.Week_Values).ToList() ?? new List<List<double>>()); }
         public void Update_Base_Holidays() { if (!HolidayData.IsSelected) { return; } Matrix_Preset_Holiday = Preset_Holiday.Values.SelectMany(bb => bb.Week_Values).ToList(); Update(HolidayData, Matrix_Base_Holidays = (HolidayData.ItemsSource as IEnumerable<Week_Simple>)?.Select(bb => bb.Week_Values).ToList() ?? new List<List<double>>()); }
-        public void Update_Merge_Bases() { if (!TEST.IsSelected) { return; } Update(TEST, Matrix_MH_Merge = Matrix_Base_Holidays.Select(bb => bb.ToList()).ToList().AddTo(Matrix_Base_Month)); }
+        public void Update_Merge_Bases() { if (!MergeData.IsSelected) { return; } Update(MergeData, Matrix_MH_Merge = Matrix_Base_Holidays.Select(bb => bb.ToList()).ToList().AddTo(Matrix_Base_Month)); }
         public void Update_Merge_Week_Ratio() { if (!FinalWeekRatios.IsSelected) { return; } Update(FinalWeekRatios, Matrix_Final = Matrix_MH_Ratio = Matrix_MH_Merge); }
         public void Update_Final() { if (!FinalWeekRatios.IsSelected) { return; } var te = (FinalWeekRatios.ItemsSource as IEnumerable<Week_Simple>)?.Select(bb => bb.Week_Values).ToList() ?? new List<List<double>>() { }; foreach (var item in Identity_Ratio_Control.Ratios) { item.Update(te); }; Update(FinalWeekRatios, Matrix_Final = Get_Month_ID(te)); }
 
